@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+public class BackHome : MonoBehaviour {
+
+	private FinishLevel finish;
+	void Start()
+	{
+		finish = FindObjectOfType<FinishLevel>();
+	}
+	
+	void OnMouseDown()
+	{
+		StartCoroutine(Click());
+	}
+	
+	/// <summary>
+	/// Waits for the 0.5 s shrink to finish before leaving the scene, so the press is visible.
+	/// </summary>
+	IEnumerator Click()
+	{
+		iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.5f);
+		yield return new WaitForSeconds(0.5f);
+		finish.Home();
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Sock or shoe item; a tap without drag applies it.
+/// </summary>
+public class GiaySophieLv6 : MonoBehaviour {
+
+    public int count;
+    SophieLv6 sophie;
+
+    void Start()
+    {
+        sophie = FindObjectOfType<SophieLv6>();
+    }
+
+    void OnMouseDown()
+    {
+        sophie.currentPos.transform.position = this.gameObject.transform.position;
+    }
+
+    void OnMouseUp()
+    {
+        // Under 0.1 units of vertical movement counts as a tap rather than a scroll.
+        if (Mathf.Abs(this.gameObject.transform.position.y - sophie.currentPos.transform.position.y) < 0.1f)
+        {
+            sophie.countTat = count;
+            StartCoroutine(sophie.ChangeGiay());
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+public class Home : MonoBehaviour {
+
+	void OnMouseDown()
+	{
+		StartCoroutine(CLick());
+	}
+	
+	IEnumerator CLick()
+	{
+		// Setting LoadLoad back to 0 marks that the player left through Home rather than the
+		// loading screen.
+		PlayerPrefs.SetInt("LoadLoad", 0);
+		iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.3f);
+		yield return new WaitForSeconds(0.3f);
+		iTween.ScaleTo(gameObject, new Vector3(1, 1, 1), 0.3f);
+		Application.LoadLevel("SelectLevel");
+	}
+}

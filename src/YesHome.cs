@@ -1,0 +1,20 @@
+using UnityEngine;
+using System.Collections;
+
+public class YesHome : MonoBehaviour {
+
+	void OnMouseDown()
+	{
+		StartCoroutine(Click());
+	}
+	
+	IEnumerator Click()
+	{
+		iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.3f);
+		yield return new WaitForSeconds(0.3f);
+		iTween.ScaleTo(gameObject, new Vector3(1, 1, 1), 0.3f);
+		yield return new WaitForSeconds(0.3f);
+		// Application.Quit has no effect in the editor.
+		Application.Quit();
+	}
+}
