@@ -67,6 +67,11 @@ public class XmlImage : MonoBehaviour {
         }
     }
 
+    void OnMouseDown()
+    {
+        gotoLink();
+    }
+
     //跳转到游戏的GooglePlay页面
     private void gotoLink()
     {
