@@ -18,14 +18,16 @@ namespace Host
 
 		/// <summary>
 		/// A placeholder: sprite, animator and a box and a circle collider, both off until the code
-		/// or the scene turns one on; each object stands on a grid cell of its own.
+		/// or the scene turns one on. Each object stands on a cell of its own, and no two share an x
+		/// or a y (the code tells "still at home" by one coordinate).
 		/// </summary>
 		public GameObject Make(string name)
 		{
 			if (named.ContainsKey(name))
 				throw new ArgumentException("two objects named " + name);
 			GameObject go = new GameObject(name);
-			go.transform.position = new Vector3(slot % 25 * 3 - 36, slot / 25 * 3 - 36, 0);
+			int column = slot % 25, row = slot / 25;
+			go.transform.position = new Vector3(column * 3 + row * 0.25f - 36, row * 8 + column * 0.25f - 40, 0);
 			slot++;
 			go.AddComponent<SpriteRenderer>();
 			go.AddComponent<Animator>();
