@@ -10,13 +10,12 @@ namespace Tests
 		[Fact]
 		public void BootTurnsSoundOnAndOpensStartAfterTwoSeconds()
 		{
-			using Game game = new Game("Boot");
-			SoundManager.checkSoundOff = false;
+			using Game game = new Game("Boot", extra: () => SoundManager.checkSoundOff = false);
+			Assert.True(SoundManager.checkSoundOff);
 			game.Do("wait 1.9");
 			Assert.Equal("Boot", Player.SceneName);
 			game.Do("wait 0.2");
 			Assert.Equal("Start", Player.SceneName);
-			Assert.True(SoundManager.checkSoundOff);
 			game.Do("wait 0.1");
 			Assert.True(game.CanTouch("MusicOff"));
 		}
