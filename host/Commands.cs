@@ -88,9 +88,9 @@ namespace Host
 			Player.Press(target.transform.position.x, target.transform.position.y);
 			GameObject hit = Player.HitTest(target.transform.position.x, target.transform.position.y);
 			Player.Frame();
-			if (hit == null)
+			if (ReferenceEquals(hit, null))
 				Player.Print("touch at " + target.name + " hits nothing");
-			else if (hit != target)
+			else if (!ReferenceEquals(hit, target))
 				Player.Print("touch at " + target.name + " reaches " + hit.name);
 			return hit;
 		}
