@@ -103,6 +103,7 @@ public class SelectManager : MonoBehaviour
     nowplay = PlayerPrefs.GetInt("nowplay");
 
     StartCoroutine(Cloud());
+    StartCoroutine(Thuyen());
     // Intro runs synchronously up to its first yield, so its progress reads happen here, before
     // FirstStart. SkipWait relies on those fields being loaded.
     StartCoroutine(Intro());
