@@ -10,8 +10,7 @@ namespace Tests
 		[Fact]
 		public void BootTurnsSoundOnAndOpensStartAfterTwoSeconds()
 		{
-			using Game game = new Game("Boot");
-			SoundManager.checkSoundOff = false;
+			using Game game = new Game("Boot", extra: () => SoundManager.checkSoundOff = false);
 			game.Do("wait 1.9");
 			Assert.Equal("Boot", Player.SceneName);
 			game.Do("wait 0.2");
