@@ -185,7 +185,7 @@ public class Level3Manager : MonoBehaviour
 		sound.MoveItem();
 		taycam[0].GetComponent<BoxCollider2D>().enabled = false;
 		iTween.MoveTo(taycam[0].gameObject, iTween.Hash("position", taycam[2].transform.position, "time", 1, "easetype", iTween.EaseType.linear));
-		iTween.ScaleTo(taycam[0].gameObject, iTween.Hash("scale", taycam[2].transform.position, "time", 1, "easetype", iTween.EaseType.linear));
+		iTween.ScaleTo(taycam[0].gameObject, iTween.Hash("scale", taycam[2].transform.localScale, "time", 1, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(1f);
 		sound.BoyKhenLamDung();
 		var eff = Instantiate(effect, taycam[2].transform.position, Quaternion.identity);
@@ -419,7 +419,7 @@ public class Level3Manager : MonoBehaviour
 		Destroy(eff, 2f);
 		sound.MoveItem();
 		iTween.MoveTo(keo[0].gameObject, iTween.Hash("position", keo[1].transform.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo(keo[0].gameObject, iTween.Hash("position", keo[1].transform.eulerAngles, "time", 0.5f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo(keo[0].gameObject, iTween.Hash("rotation", keo[1].transform.eulerAngles, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.5f);
 		tayhuongdan.SetActive(true);
 		tayhuongdan.transform.position = choi[1].transform.position;
