@@ -143,6 +143,7 @@ namespace UnityEngine
 			{
 				if (transformValue != null)
 				{
+					added.parent = transformValue.parent;
 					added.position = transformValue.position;
 					added.localScale = transformValue.localScale;
 					added.eulerAngles = transformValue.eulerAngles;
@@ -240,22 +241,56 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Position, scale and angles. A scene may give a transform a parent: its position then follows
+	/// the parent's moves (only the position; scale, rotation and active state do not pass down).
+	/// </summary>
 	public class Transform : Component
 	{
-		public Vector3 position;
+		Transform parentValue;
+		/// <summary>The offset from the parent's position, or the position when there is no parent.</summary>
+		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Vector3 eulerAngles;
+
+		public Vector3 position
+		{
+			get
+			{
+				if (parentValue == null)
+					return localPosition;
+				Vector3 origin = parentValue.position;
+				return new Vector3(origin.x + localPosition.x, origin.y + localPosition.y, origin.z + localPosition.z);
+			}
+			set
+			{
+				Vector3 origin = parentValue == null ? Vector3.zero : parentValue.position;
+				localPosition = new Vector3(value.x - origin.x, value.y - origin.y, value.z - origin.z);
+			}
+		}
+
+		/// <summary>Setting the parent keeps the world position, as in Unity.</summary>
+		public Transform parent
+		{
+			get { return parentValue; }
+			set
+			{
+				Vector3 world = position;
+				parentValue = value;
+				position = world;
+			}
+		}
 
 		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } }
 	}
 
-	/// <summary>A UI transform: anchoredPosition is its position in the canvas plane.</summary>
+	/// <summary>A UI transform: anchoredPosition is its offset from its parent in the canvas plane.</summary>
 	public class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition
 		{
-			get { return new Vector2(position.x, position.y); }
-			set { position = new Vector3(value.x, value.y, position.z); }
+			get { return new Vector2(localPosition.x, localPosition.y); }
+			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
 		}
 	}
 }
