@@ -200,8 +200,11 @@ namespace Host
 		/// <summary>
 		/// What every level shares: basics, full screen, sound manager (clips as long as the code
 		/// reads), finish panel with its result buttons, check list, settings menu, end promo icon.
+		/// Given the level's manager before its fields are filled, it also gives the manager the
+		/// guide hand and arrow ("tayhuongdan", "muitenhuongdan", hidden) and, as its soundOn and
+		/// soundOff buttons, the menu's musicOn and musicOff.
 		/// </summary>
-		public void LevelShared()
+		public void LevelShared(MonoBehaviour manager = null)
 		{
 			Basics();
 			FullScreen(true);
@@ -217,8 +220,24 @@ namespace Host
 			CheckList checkList = Add<CheckList>("CheckList", "stick:6");
 			foreach (GameObject stick in checkList.stick)
 				stick.SetActive(false);
-			Settings();
+			checkList.transform.localScale = Vector3.zero;
+			Setting setting = Settings();
 			PromoIcon(false);
+			if (manager == null)
+				return;
+			Dictionary<string, GameObject> shared = new Dictionary<string, GameObject>
+			{
+				{ "tayhuongdan", Make("tayhuongdan") }, { "muitenhuongdan", Make("muitenhuongdan") },
+				{ "soundOn", setting.musicOn }, { "soundOff", setting.musicOff },
+			};
+			shared["tayhuongdan"].SetActive(false);
+			shared["muitenhuongdan"].SetActive(false);
+			foreach (KeyValuePair<string, GameObject> part in shared)
+			{
+				FieldInfo field = manager.GetType().GetField(part.Key);
+				if (field != null && field.FieldType == typeof(GameObject))
+					field.SetValue(manager, part.Value);
+			}
 		}
 	}
 }
