@@ -26,11 +26,6 @@ namespace Tests
 			return game.Object("star[" + star + "]").transform.localScale.x == 1;
 		}
 
-		static bool Asked(Game game, string scene)
-		{
-			return game.Saw("scene: " + scene) || game.Saw("scene " + scene + " is not in the build list");
-		}
-
 		[Fact]
 		public void PlaysToTheEndAndAnItemDroppedOffItsSlotGoesBack()
 		{
@@ -76,11 +71,12 @@ namespace Tests
 			game.Do(Tools);
 			Pack(game);
 			game.Do("tap " + button, "wait 0.6");
-			Assert.True(scene == "Level1" ? game.Count("scene: Level1") == 2 : Asked(game, scene));
-			if (Player.SceneName == "LoadLevel")
+			Assert.Equal(scene, Player.SceneName);
+			Assert.Equal(scene == "Level1" ? 2 : 1, game.Count("scene: " + scene));
+			if (scene == "LoadLevel")
 			{
 				game.Do("wait 8");
-				Assert.True(Asked(game, "Level2"));
+				Assert.Equal("Level2", Player.SceneName);
 			}
 		}
 
@@ -110,7 +106,7 @@ namespace Tests
 			Assert.Contains(Player.Log, line => line.StartsWith("open url: market://search"));
 			game.Do("tap home", "wait 0.4");
 			Assert.True(game.Saw("prefs: LoadLoad=0"));
-			Assert.True(Asked(game, "SelectLevel"));
+			Assert.Equal("SelectLevel", Player.SceneName);
 		}
 
 		[Fact]

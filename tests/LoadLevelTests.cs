@@ -35,7 +35,7 @@ namespace Tests
 			game.Do("wait 2.1");
 			Assert.True(game.Saw("interstitial shown"));
 			Assert.True(game.Saw("sound: bgSound[1]"));
-			Assert.True(game.Saw("scene: Level5") || game.Saw("scene Level5 is not in the build list"));
+			Assert.Equal("Level5", Player.SceneName);
 		}
 
 		[Fact]

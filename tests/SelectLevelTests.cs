@@ -84,7 +84,7 @@ namespace Tests
 			Assert.Equal("LoadLevel", Player.SceneName);
 			Assert.Equal(1, PlayerPrefs.GetInt("nowplay"));
 			game.Do("wait 2.1");
-			Assert.True(game.Saw("scene: Level2") || game.Saw("scene Level2 is not in the build list"));
+			Assert.Equal("Level2", Player.SceneName);
 		}
 
 		[Fact]
