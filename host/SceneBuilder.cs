@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Spine.Unity;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
@@ -197,6 +198,17 @@ namespace Host
 			setting.musicOn.SetActive(!SoundManager.checkSoundOff);
 			setting.musicOff.SetActive(SoundManager.checkSoundOff);
 			return setting;
+		}
+
+		/// <summary>The judge of levels 4, 7 and 9 on the given body: a Spine skeleton and its mesh.</summary>
+		public GiamKhaoLv4 Judge(GameObject body)
+		{
+			body.AddComponent<MeshRenderer>();
+			GiamKhaoLv4 judge = body.AddComponent<GiamKhaoLv4>();
+			judge.skeleton = body.AddComponent<SkeletonAnimation>();
+			judge.ngoi = "ngoi";
+			judge.cambien = "cambien";
+			return judge;
 		}
 
 		/// <summary>

@@ -66,12 +66,7 @@ namespace Host
 			evan.dung = "dung";
 			evan.dung2 = "dung2";
 			evan.dung3 = "dung3";
-			GameObject judge = scene.Make("GiamKhaoLv4");
-			judge.AddComponent<MeshRenderer>();
-			GiamKhaoLv4 giamkhao = judge.AddComponent<GiamKhaoLv4>();
-			giamkhao.skeleton = judge.AddComponent<SkeletonAnimation>();
-			giamkhao.ngoi = "ngoi";
-			giamkhao.cambien = "cambien";
+			scene.Judge(scene.Make("GiamKhaoLv4"));
 
 			scene.Touchable(scene.Make("SavePicLv4")).AddComponent<SavePicLv4>();
 			scene.Touchable(scene.Make("ExitPicLv4")).AddComponent<ExitPicLv4>();

@@ -72,10 +72,7 @@ namespace Host
 			sophie.GetComponent<MeshRenderer>().enabled = false;
 			Skeleton(scene, "DongDoiPhaiLv7").AddComponent<DongDoiPhaiLv7>().skeleton = scene.Get("DongDoiPhaiLv7").GetComponent<SkeletonAnimation>();
 			Skeleton(scene, "DongDoiTraiLv7").AddComponent<DongDoiTraiLv7>().skeleton = scene.Get("DongDoiTraiLv7").GetComponent<SkeletonAnimation>();
-			GiamKhaoLv4 giamkhao = Skeleton(scene, "GiamKhaoLv4").AddComponent<GiamKhaoLv4>();
-			giamkhao.skeleton = giamkhao.GetComponent<SkeletonAnimation>();
-			giamkhao.ngoi = "ngoi";
-			giamkhao.cambien = "cambien";
+			scene.Judge(scene.Make("GiamKhaoLv4"));
 			scene.Link();
 		}
 

@@ -1,6 +1,5 @@
 // Level 9, the dance show: decorate the shoes and the shirt (a logo and a decoration), OK, four
 // taps on the dance cues, fireworks, then the medal dragged onto Lucy.
-using Spine.Unity;
 using StandIn;
 using UnityEngine;
 
@@ -67,12 +66,7 @@ namespace Host
 			manager.phaohoa[3].GetComponent<Animator>().enabled = false;
 
 			// The judge walks in on giamkhaoPos[0]; the medal drags onto its copy on Lucy.
-			GameObject judge = manager.giamkhaoPos[0];
-			judge.AddComponent<MeshRenderer>();
-			GiamKhaoLv4 giamkhao = judge.AddComponent<GiamKhaoLv4>();
-			giamkhao.skeleton = judge.AddComponent<SkeletonAnimation>();
-			giamkhao.ngoi = "ngoi";
-			giamkhao.cambien = "cambien";
+			scene.Judge(manager.giamkhaoPos[0]);
 			manager.huychuong[0].AddComponent<HuyChuongLv9>();
 			manager.huychuong[0].AddComponent<MouseDrag>();
 			manager.huychuong[0].GetComponent<Animator>().enabled = false;
