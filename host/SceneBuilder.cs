@@ -216,19 +216,22 @@ namespace Host
 		/// reads), finish panel with its result buttons, check list, settings menu, end promo icon.
 		/// Given the level's manager before its fields are filled, it also gives the manager the
 		/// guide hand and arrow ("tayhuongdan", "muitenhuongdan", hidden) and, as its soundOn and
-		/// soundOff buttons, the menu's musicOn and musicOff.
+		/// soundOff buttons, the menu's musicOn and musicOff. Without a next level (the last one),
+		/// the finish panel has the replay and home buttons only.
 		/// </summary>
-		public void LevelShared(MonoBehaviour manager = null)
+		public void LevelShared(MonoBehaviour manager = null, bool hasNextLevel = true)
 		{
 			Basics();
 			FullScreen(true);
 			Add<SoundManager>("SoundManager", "action:14").gameObject.AddComponent<AudioSource>();
-			FinishLevel finish = Add<FinishLevel>("FinishLevel", "star:3 button:3");
+			FinishLevel finish = Add<FinishLevel>("FinishLevel", hasNextLevel ? "star:3 button:3" : "star:3 button:2");
 			finish.gameObject.AddComponent<AudioSource>().clip = new AudioClip("finishMusic");
 			finish.GetComponent<AudioSource>().enabled = false;
-			finish.button[0].AddComponent<NextLevel>();
-			finish.button[1].AddComponent<Replay>();
-			finish.button[2].AddComponent<BackHome>();
+			int replay = hasNextLevel ? 1 : 0;
+			if (hasNextLevel)
+				finish.button[0].AddComponent<NextLevel>();
+			finish.button[replay].AddComponent<Replay>();
+			finish.button[replay + 1].AddComponent<BackHome>();
 			foreach (GameObject star in finish.star)
 				star.transform.localScale = Vector3.zero;
 			CheckList checkList = Add<CheckList>("CheckList", "stick:6");

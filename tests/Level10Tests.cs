@@ -1,4 +1,5 @@
 // Issue 13: Level 10, the party, played through the host to its end with two random mixes.
+// Issue 16: its finish panel has replay and home only.
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;
@@ -47,7 +48,11 @@ namespace Tests
 			Assert.True(game.Object("stick[2]").activeSelf);
 			Assert.False(game.Object("stick[3]").activeSelf);
 			Assert.Equal(1, game.Object("star[2]").transform.localScale.x, 2);
-			Assert.True(game.CanTouch("button[0]"));
+			// The last level's panel: replay and home, no next level.
+			Assert.NotNull(game.Object("button[0]").GetComponent<Replay>());
+			Assert.NotNull(game.Object("button[1]").GetComponent<BackHome>());
+			Assert.True(game.CanTouch("button[0]") && game.CanTouch("button[1]"));
+			Assert.DoesNotContain(Player.Objects, go => go.GetComponent<NextLevel>() != null);
 			Assert.DoesNotContain(Player.Log, line => line.StartsWith("prefs: level"));
 			return asked;
 		}

@@ -1,6 +1,7 @@
 // Level 10, the party: wipe the sweat off the friends, build a pizza with toppings, blend the three
 // fruits the mix asks for (hoaquaMix shows them), pour, then feed slices and cups to whichever mouth
-// the code opens. The last level: it ends with the check list and the stars.
+// the code opens. The last level: it ends with the check list, the stars, and only the replay and
+// home buttons.
 using StandIn;
 using UnityEngine;
 
@@ -11,7 +12,7 @@ namespace Host
 		public static void Build()
 		{
 			SceneBuilder scene = new SceneBuilder();
-			scene.LevelShared();
+			scene.LevelShared(null, false);
 			Level10Manager manager = scene.Add<Level10Manager>("Level10Manager", "khan:3 jonasMean:5 lucyMean:3 sophieMean:3 evanMean:3 " +
 				"pizza:3 popupPizza:2 uiPizza:3 iconNguyenLieu:3 miengPizza:5 miengPizzaPos:5 iconRau:2 rau:2 iconPhugia:2 phugia:2 " +
 				"iconThit:2 thit:2 popupPhaChe:3 cocxay:7 hoaquaMix:6 hoaquaMixPos:3 hoaqua:6 hoaquaPos:6 nap:4 cocnuoc:9 mieng:4");
