@@ -19,10 +19,13 @@ public class TakePicture : MonoBehaviour {
 		picture = ScreenCapture.CaptureScreenshotAsTexture();
 	}
 	/// <summary>
-	/// Writes the last grabbed picture under persistentDataPath, named by the time it is saved.
+	/// Writes the last grabbed picture under persistentDataPath, named by the time it is saved; with
+	/// none grabbed yet, it grabs the screen first.
 	/// </summary>
 	public void save()
 	{
+		if (picture == null)
+			CaptureScreen();
 		string path = Path.Combine(Application.persistentDataPath, "Picture" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png");
 		File.WriteAllBytes(path, picture.EncodeToPNG());
 		Debug.Log("picture saved: " + path);

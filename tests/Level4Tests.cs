@@ -1,6 +1,7 @@
 // Issue 7: Level 4, the stage show with a photo, played through the host. The picks only choose
 // which prepared object is shown (same code for every index), so one full play suffices; it
-// changes the symbol once to see a later pick replace an earlier one.
+// changes the symbol once to see a later pick replace an earlier one. Issue 17: Save works before
+// the level grabs the picture.
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -54,11 +55,12 @@ namespace Tests
 			using Game game = new Game("Level4");
 			PlaceItems(game);
 			PickAndShow(game);
-			game.Do("tap iconMayAnh[0]", "wait 2.1", "tap SavePicLv4");
+			// Saved right after the camera, before the level's own grab, the photo is still written.
+			game.Do("tap iconMayAnh[0]", "wait 0.1", "tap SavePicLv4");
 			string line = Player.Log.Find(l => l.StartsWith("log: picture saved: "));
 			Assert.NotNull(line);
 			string path = line.Substring("log: picture saved: ".Length);
-			Assert.StartsWith(game.DataPath, path);
+			Assert.Equal(path, Assert.Single(Directory.GetFiles(game.DataPath, "*.png")));
 			byte[] png = File.ReadAllBytes(path);
 			Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, png[..8]);
 		}
