@@ -24,7 +24,7 @@ public class Level4Manager : MonoBehaviour
 	public GameObject[] iconDen, iconPhaoHoa, iconMayAnh, giamkhaoPos, evanPos;
 
 	public int countUIRight, countBieuTuong, countMauCo, countDungCu;
-	bool checkNoi, checkLeft, checkDone, checkCo, checkBieuTuong, checkDungCu;
+	bool checkNoi, checkLeft, checkDone, checkCo, checkBieuTuong, checkDungCu, checkEnd;
 
 	//END GameObject
 
@@ -473,6 +473,10 @@ public class Level4Manager : MonoBehaviour
 		TakePicture.Take.save ();
 		setting.SetActive(true);
 		next.SetActive(true);
+		// The ending runs once, whichever of SavePic and ExitPic starts first; a later Save still
+		// saves the picture.
+		if (checkEnd) yield break;
+		checkEnd = true;
 
 		yield return new WaitForSeconds (1f);
 		// Setting checkDone stops the firework loop after its current wait.
@@ -507,10 +511,13 @@ public class Level4Manager : MonoBehaviour
 
 	/// <summary>
 	/// Same ending as SavePic but without saving the picture. ChupAnh calls it on its own 3 s after
-	/// the photo starts, so this ending runs even if SavePic is never clicked.
+	/// the photo starts, so this ending runs even if SavePic is never clicked; it does nothing once
+	/// either ending has started.
 	/// </summary>
 	public IEnumerator ExitPic()
 	{
+		if (checkEnd) yield break;
+		checkEnd = true;
 		Click ();
 		sound.SuccessOne ();
 		background.SetActive (false);

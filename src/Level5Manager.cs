@@ -326,10 +326,10 @@ public class Level5Manager : MonoBehaviour {
         yield return new WaitForSeconds(1.5f);
         bacsy.GetComponent<Animator>().enabled = false;
         StartCoroutine(HienYTuong(4));
-        // Waits a little past the 0.5 second tween in HienYTuong(4), which has just enabled the
-        // collider on the towel icon. Then the input moves from khanmat[0] to the drag copy
-        // khanmat[2].
-        yield return new WaitForSeconds(0.6f);
+        // Waits a little past HienYTuong(4), whose icon shuffle and bubble take 1 second before it
+        // enables the collider on the towel icon. Then the input moves from khanmat[0] to the drag
+        // copy khanmat[2].
+        yield return new WaitForSeconds(1.1f);
         khanmat[0].GetComponent<BoxCollider2D>().enabled = false;
         khanmat[2].GetComponent<BoxCollider2D>().enabled = true;
     }

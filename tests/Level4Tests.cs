@@ -1,7 +1,7 @@
 // Issue 7: Level 4, the stage show with a photo, played through the host. The picks only choose
 // which prepared object is shown (same code for every index), so one full play suffices; it
 // changes the symbol once to see a later pick replace an earlier one. Issue 17: Save works before
-// the level grabs the picture.
+// the level grabs the picture. Issue 21: after Save, the ending runs once.
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -63,6 +63,9 @@ namespace Tests
 			Assert.Equal(path, Assert.Single(Directory.GetFiles(game.DataPath, "*.png")));
 			byte[] png = File.ReadAllBytes(path);
 			Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, png[..8]);
+			// The level's own exit 3 s after the camera does not run the ending a second time.
+			game.Do("wait 25");
+			Assert.Equal(1, game.Count("prefs: level5=5"));
 		}
 
 		[Fact]

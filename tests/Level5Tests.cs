@@ -1,4 +1,5 @@
-// Issue 8: Level 5, first aid and a drink, played through the host.
+// Issue 8: Level 5, first aid and a drink, played through the host. Issue 21: the towel icon
+// hands the drag to its copy for good.
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace Tests
 		// Intro, then bandage, blood pressure, heart and thermometer, each dropped on Evan as soon
 		// as its tool opens; ends as the towel opens.
 		static readonly string[] ToTowel = { "wait 10.6", "drag banggac[0] box", "wait 4", "drag huyetap[0] box", "wait 9.5",
-			"drag nhiptim[0] box", "wait 8.5", "drag nhietke[0] box", "wait 5.2" };
+			"drag nhiptim[0] box", "wait 8.5", "drag nhietke[0] box", "wait 5.7" };
 
 		[Fact]
 		public void FirstAidThenTheDrinkFinishesTheLevel()
@@ -35,6 +36,8 @@ namespace Tests
 		{
 			using Game game = new Game("Level5");
 			game.Do(ToTowel);
+			// Only the drag copy takes the towel: the icon's collider stays off once the hint is up.
+			Assert.False(game.CanTouch("khanmat[0]"));
 			game.Do("drag khanmat[0] face 1", "wait 0.4");
 			Assert.Equal(game.Object("khanmat[1]").transform.position.x, game.Object("khanmat[2]").transform.position.x);
 			Assert.True(game.Object("nhietke[3]").activeSelf);
