@@ -471,9 +471,7 @@ public class ChoosePeopleLv2 : MonoBehaviour {
 	public IEnumerator MoveBackCanDo () {
 		level2Manager.muitenhuongdan.SetActive (false);
 		sound.MoveItem ();
-		// This disables the ruler's collider, not the scale's. The scale's collider is turned back
-		// on below in any case.
-		thuocdo [0].GetComponent<BoxCollider2D> ().enabled = false;
+		cando [0].GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo (cando [0].gameObject, cando [1].transform.position, 0.3f);
 		yield return new WaitForSeconds (0.3f);
 		cando [0].GetComponent<Animator> ().enabled = true;
@@ -598,7 +596,7 @@ public class ChoosePeopleLv2 : MonoBehaviour {
 	public IEnumerator MoveBackHuyetAp () {
 		level2Manager.muitenhuongdan.SetActive (false);
 		sound.MoveItem ();
-		thuocdo [0].GetComponent<BoxCollider2D> ().enabled = false;
+		huyetap [0].GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo (huyetap [0].gameObject, huyetap [1].transform.position, 0.3f);
 		yield return new WaitForSeconds (0.3f);
 		huyetap [0].GetComponent<Animator> ().enabled = true;
@@ -717,7 +715,7 @@ public class ChoosePeopleLv2 : MonoBehaviour {
 	public IEnumerator MoveBackNhipTim () {
 		level2Manager.muitenhuongdan.SetActive (false);
 		sound.MoveItem ();
-		thuocdo [0].GetComponent<BoxCollider2D> ().enabled = false;
+		nhiptim [0].GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo (nhiptim [0].gameObject, nhiptim [1].transform.position, 0.3f);
 		yield return new WaitForSeconds (0.3f);
 		nhiptim [0].GetComponent<Animator> ().enabled = true;

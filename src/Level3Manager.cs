@@ -264,6 +264,8 @@ public class Level3Manager : MonoBehaviour
 		sound.MoveItem();
 		iTween.MoveTo(bua[0].gameObject, iTween.Hash("position", bua[1].transform.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.5f);
+		SpriteRenderer sr = bua[0].GetComponent<SpriteRenderer>();
+		sr.sortingOrder = sr.sortingOrder - 5;
 		sound.ZoomIn();
 		// Slides the first panel out to uinhayngua[2] and shrinks its popup to zero, then the
 		// teacher praises the child before the next panel opens.
@@ -316,6 +318,8 @@ public class Level3Manager : MonoBehaviour
 		iTween.MoveTo(iconBongTay[countBong].gameObject, iconBongTay[countBong + 4].transform.position, 0.3f);
 		sound.MoveItem();
 		yield return new WaitForSeconds(0.3f);
+		SpriteRenderer sr = iconBongTay[countBong].GetComponent<SpriteRenderer>();
+		sr.sortingOrder = sr.sortingOrder - 5;
 		iconBongTay[0].GetComponent<Animator>().enabled = true;
 		iconBongTay[1].GetComponent<Animator>().enabled = true;
 		// A part whose x is within 0.2 of its home slot (+4) has not been placed yet, so only

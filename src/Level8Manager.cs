@@ -314,6 +314,11 @@ public class Level8Manager: MonoBehaviour
 
     public IEnumerator LauSan()
     {
+        for (int i = 0; i < vetbanPos.Length; i++)
+        {
+            vetbanPos[i].SetActive(false);
+            vetban[i].GetComponent<BoxCollider2D>().enabled = false;
+        }
         choi[0].GetComponent<BoxCollider2D>().enabled = false;
         iTween.MoveTo(choi[0].gameObject, iTween.Hash("position", choi[2].transform.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
         // The wait is 1 s against a 0.5 s move, which leaves a pause before the pots appear.
@@ -460,6 +465,8 @@ public class Level8Manager: MonoBehaviour
         miengghep[count].GetComponent<CircleCollider2D>().enabled = false; ;
         iTween.MoveTo(manhloa[count].gameObject, manhloaPos[count].transform.position, 0.3f);
         yield return new WaitForSeconds(0.3f);
+        SpriteRenderer sp = manhloa[count].GetComponent<SpriteRenderer>(); // down layer
+        sp.sortingOrder -= 5;
         for (int i = 0; i < 4; i++)
         {
             // Speaker pieces are tested on y, not x, so their home slots are told apart

@@ -195,7 +195,7 @@ public class Loadings : MonoBehaviour {
 			CancelInvoke();
 			Next();   
 		}
-		if(timeSpend>=showTime)
+		else if(timeSpend>=showTime)
 		{
 			ShowInterStitial();
 		}

@@ -98,11 +98,12 @@ public class MyAdsManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Each closed interstitial is replaced by a fresh one that loads a new ad and hooks this same
-	/// handler again.
+	/// Each closed interstitial is destroyed and replaced by a fresh one that loads a new ad and
+	/// hooks this same handler again.
 	/// </summary>
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		interstitial.OnAdClosed +=  new System.EventHandler<System.EventArgs>(HandleInterstitialClosed);
 		

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in (an ad service, not rebuilt): a banner that prints
 // when it is shown or hidden, and an interstitial that is loaded after LoadAd and, when shown,
-// prints and closes at once, as a player closing it would.
+// prints and closes at once, as a player closing it would; a destroyed one is released.
 using System;
 using StandIn;
 
@@ -81,6 +81,13 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Player.Print("interstitial shown");
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>Releases the ad: it is no longer loaded and calls no handler.</summary>
+		public void Destroy()
+		{
+			loaded = false;
+			OnAdClosed = null;
 		}
 	}
 }
