@@ -1,5 +1,5 @@
-// Issue 13: Level 10, the party, played through the host to its end with two random mixes.
-// Issue 16: its finish panel has replay and home only.
+// Level 10, the party, played through the host to its end with two random mixes. Its finish panel
+// has replay and home only.
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;

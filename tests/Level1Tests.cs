@@ -1,4 +1,4 @@
-// Issue: Level 1 with the pieces every level shares, played through the host.
+// Level 1 with the pieces every level shares, played through the host.
 using StandIn;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Issue: level 2, the health check of a chosen patient, played through the host.
+// Level 2, the health check of a chosen patient, played through the host.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Issue 6: level 3, ten repair and clean-up tools in order, played through the host.
+// Level 3, ten repair and clean-up tools in order, played through the host.
 using StandIn;
 using UnityEngine;
 using Xunit;

@@ -1,7 +1,7 @@
-// Issue 7: Level 4, the stage show with a photo, played through the host. The picks only choose
-// which prepared object is shown (same code for every index), so one full play suffices; it
-// changes the symbol once to see a later pick replace an earlier one. Issue 17: Save works before
-// the level grabs the picture. Issue 21: after Save, the ending runs once.
+// Level 4, the stage show with a photo, played through the host. The picks only choose which
+// prepared object is shown (same code for every index), so one full play suffices; it changes the
+// symbol once to see a later pick replace an earlier one. Save works before the level grabs the
+// picture. After Save, the ending runs once.
 using System.IO;
 using StandIn;
 using UnityEngine;

@@ -1,5 +1,5 @@
-// Issue 8: Level 5, first aid and a drink, played through the host. Issue 21: the towel icon
-// hands the drag to its copy for good.
+// Level 5, first aid and a drink, played through the host. The towel icon hands the drag to its
+// copy for good.
 using UnityEngine;
 using Xunit;
 

@@ -1,5 +1,4 @@
-// Issue 9: level 6, dressing three characters from scrolling lists, then the photo, played through
-// the host.
+// Level 6, dressing three characters from scrolling lists, then the photo, played through the host.
 using System.IO;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Issue: level 7, the cheer dance, played through the host's scene.
+// Level 7, the cheer dance, played through the host's scene.
 using UnityEngine;
 using Xunit;
 

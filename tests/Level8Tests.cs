@@ -1,4 +1,4 @@
-// Issue: Level 8, tidy the room, played through the host's scene.
+// Level 8, tidy the room, played through the host's scene.
 using StandIn;
 using UnityEngine;
 using Xunit;

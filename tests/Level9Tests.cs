@@ -1,5 +1,5 @@
-// Issue 12: Level 9, outfit, dance and medal, played through the host. The picks only choose
-// which prepared object is shown (same code for every index), so one of each suffices.
+// Level 9, outfit, dance and medal, played through the host. The picks only choose which prepared
+// object is shown (same code for every index), so one of each suffices.
 using StandIn;
 using UnityEngine;
 using Xunit;

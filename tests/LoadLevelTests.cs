@@ -1,4 +1,4 @@
-// Issue: the loading screen "LoadLevel" (Loadings), run for both routes and the ad policy cases.
+// The loading screen "LoadLevel" (Loadings), run for both routes and the ad policy cases.
 using StandIn;
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
-// Issue: the level select "SelectLevel": unlock chain, intro and skip, level pick, settings menu,
-// way back home.
+// The level select "SelectLevel": unlock chain, intro and skip, level pick, settings menu, way back
+// home.
 using StandIn;
 using UnityEngine;
 using Xunit;

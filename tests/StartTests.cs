@@ -1,4 +1,4 @@
-// Issue: boot scene, start screen, quit dialog and promo icon, played through the host.
+// Boot scene, start screen, quit dialog and promo icon, played through the host.
 using StandIn;
 using UnityEngine;
 using Xunit;
