@@ -12,12 +12,12 @@ public class BongLv8 : MonoBehaviour
 
     private void OnMouseDown()
     {
-        // Dropping over a "box" trigger cuts the balloon; anywhere else sends it back.
         level8Manager.DragBong();
     }
 
     private void OnMouseUp()
     {
+        // Dropping over a "box" trigger cuts the balloon; anywhere else sends it back.
         if (!check)
         {
             StartCoroutine(level8Manager.MoveBackBong());

@@ -20,7 +20,7 @@ public class ChanhLv5 : MonoBehaviour
     {
         level5Manager.Click();
         SpriteRenderer spr = gameObject.GetComponent<SpriteRenderer>();
-        // Lifted 5 sorting layers while dragged; MoveBack undoes this, Action hides the sprite
+        // Lifted 5 in sorting order while dragged; MoveBack undoes this, Action hides the sprite
         // instead.
         spr.sortingOrder = spr.sortingOrder + 5;
         for (int i = 1; i < 6; i++)

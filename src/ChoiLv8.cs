@@ -28,7 +28,7 @@ public class ChoiLv8 : MonoBehaviour
         }
         else if (choibox.check)
         {
-            // Sweeping only completes once the box below reports at least 9 seconds of contact.
+            // Sweeping only completes once the box below reports more than 9 seconds of contact.
             StartCoroutine(level8Manager.LauSan());
         }
     }

@@ -248,7 +248,7 @@ public class ChoosePeopleLv2 : MonoBehaviour {
 			level2Manager.choose [i].GetComponent<BoxCollider2D> ().enabled = false;
 		}
 		SpriteRenderer sr = thuocdo [0].GetComponent<SpriteRenderer> ();
-		// This lifts the tool 5 sorting layers so it draws above the patients while dragged. Each
+		// This lifts the tool 5 in sorting order so it draws above the patients while dragged. Each
 		// path that ends the drag subtracts the same 5, so the additions and subtractions must
 		// stay paired, or the order drifts on every drag.
 		sr.sortingOrder = sr.sortingOrder + 5;
@@ -616,8 +616,8 @@ public class ChoosePeopleLv2 : MonoBehaviour {
 	/// </summary>
 	public IEnumerator DoHuyetAp () {
 		huyetap [0].GetComponent<SpriteRenderer> ().enabled = false;
-		// The snap happens before the tool is hidden from view's perspective, so it reappears at
-		// its rest slot when shown again below.
+		// The hidden tool is snapped to its rest slot, so it reappears there when shown again
+		// below.
 		huyetap [0].transform.position = huyetap [1].transform.position;
 		huyetap [0].transform.localScale = new Vector3 (1.0f, 1.0f, 1.0f);
 

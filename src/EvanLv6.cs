@@ -69,8 +69,8 @@ public class EvanLv6 : MonoBehaviour
         iTween.ScaleTo(people[2].gameObject, iTween.Hash("scale", peoplePos[0].transform.localScale,
             "time", 0.3f, "easetype", iTween.EaseType.linear));
 
-        // Waiting out the 0.3 s tween frees peoplePos[0] before this character moves into
-        // peoplePos[1].
+        // Waiting out the 0.3 s tween lets the other two reach peoplePos[0] before this character
+        // moves into peoplePos[1].
         yield return new WaitForSeconds(0.3f);
         sound.MoveItem();
         iTween.MoveTo(people[0].gameObject, iTween.Hash("position", peoplePos[1].transform.position,

@@ -21,8 +21,8 @@ public class GiayLucyLv6 : MonoBehaviour {
     }
 
     /// <summary>
-    /// The change applies only if the item was released more than 0.1 units vertically from where
-    /// it started, so a plain tap does nothing.
+    /// The change applies only if the item was released within 0.1 units vertically of where it
+    /// started, so a tap changes the shoes and a scroll does not.
     /// </summary>
     void OnMouseUp()
     {

@@ -10,8 +10,6 @@ public class Home : MonoBehaviour {
 	
 	IEnumerator CLick()
 	{
-		// Setting LoadLoad back to 0 marks that the player left through Home rather than the
-		// loading screen.
 		PlayerPrefs.SetInt("LoadLoad", 0);
 		iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.3f);
 		yield return new WaitForSeconds(0.3f);

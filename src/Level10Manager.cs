@@ -682,9 +682,9 @@ public class Level10Manager : MonoBehaviour
     public IEnumerator AnPizza(int count)
     {
         miengPizza[count].GetComponent<CircleCollider2D>().enabled = false;
-        // Each branch hides the current child's request bubble, raises the next child's request,
-        // and only then increments countPizza, after the 1 s chew. A second drop during that
-        // second would reuse the same branch.
+        // Each branch but the last (countPizza 4) hides the current child's request bubble, raises
+        // the next child's request, and only then increments countPizza, after the 1 s chew. A
+        // second drop during that second would reuse the same branch.
         if (countPizza == 0)
         {
             evanMean[0].GetComponent<Animator>().enabled = false;

@@ -126,7 +126,7 @@ public class Level1Manager : MonoBehaviour {
 
 	/// <summary>
 	/// The colliders stay off during the 0.3 s return tween so the item can't be grabbed
-	/// mid-flight. They are turned back on after the wait.
+	/// mid-flight. Only banchai[0]'s is turned back on after the wait.
 	/// </summary>
 	public IEnumerator MoveBackBanChai(){
 		muitenhuongdan.SetActive (false);
@@ -455,8 +455,8 @@ public class Level1Manager : MonoBehaviour {
 		iTween.RotateTo (dodac [countDoDac].gameObject, iTween.Hash ("rotation", manhDoDac [countDoDac].transform.eulerAngles, "time", 0.3f, "easetype", iTween.EaseType.linear));
 		iTween.ScaleTo (dodac [countDoDac].gameObject, iTween.Hash ("scale", manhDoDac [countDoDac].transform.localScale, "time", 0.3f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (0.3f);
-		// The single-success sound plays only while fewer than five items are placed. The fifth
-		// placement gets the finishing feedback below and not this sound.
+		// countXepDo is raised only after this check, so the single-success sound plays on every
+		// placement, the fifth included.
 		if (countXepDo < 5) {
 			sound.SuccessOne ();
 		} 

@@ -60,7 +60,7 @@ public class Level3Manager : MonoBehaviour
 	}
 	IEnumerator PopupNoi()
     {
-		// The intro timing follows the teacher's voice line: she talks for 4.5 s, then the first
+		// The intro timing follows the teacher's voice line: he talks for 4.5 s, then the first
 		// panel slides in and the screwdriver becomes draggable.
 		yield return new WaitForSeconds(0.5f);
 		sound.JonasTalkLv3();
@@ -233,8 +233,8 @@ public class Level3Manager : MonoBehaviour
 		iTween.RotateTo(bua[0].gameObject, iTween.Hash("rotation", bua[2].transform.eulerAngles, "time", 1, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(1f);
 		// Each strike is a slow swing back to the bua[2] angle and then a fast 0.2 s snap to the
-		// bua[3] angle. The target is squashed to y 1.0, then 0.8, then 0.6, and is swapped for
-		// its finished sprite on the third hit.
+		// bua[3] angle. The target is squashed to y 0.8 on the first hit and 0.6 on the second,
+		// and is swapped for its finished sprite on the third.
 		iTween.RotateTo(bua[0].gameObject, iTween.Hash("rotation", bua[3].transform.eulerAngles, "time", 0.2f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.3f);
 		popupNhayNgua[7].transform.localScale = new Vector3(1f, 0.8f, 1f);

@@ -66,7 +66,8 @@ public class Level4Manager : MonoBehaviour
 		// level.
 		finishLevel.countThaoTac = 10;
 
-		// Both coroutines run on this component, so disabling or destroying it stops them.
+		// Both coroutines run on this component, so destroying it or deactivating its object stops
+		// them.
 		StartCoroutine (sound.ChoLau ());
 
 		StartCoroutine (PopupNoi ());

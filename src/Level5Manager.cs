@@ -201,8 +201,8 @@ public class Level5Manager : MonoBehaviour {
         ytuong[0].GetComponent<Animator>().enabled = false;
         iTween.ScaleTo(ytuong[0].gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.5f, "easetype", iTween.EaseType.linear));
         huyetap[0].GetComponent<BoxCollider2D>().enabled = false;
-        // The handheld cuff is hidden, and the separate cuff huyetap[2] slides from huyetap[3] and
-        // back to huyetap[4] and does the animation. The dragged tool is never re-enabled.
+        // The handheld cuff is hidden, and the separate cuff huyetap[2] slides to huyetap[3], does
+        // the animation, then slides away to huyetap[4]. The dragged tool is never re-enabled.
         huyetap[0].GetComponent<SpriteRenderer>().enabled = false;
         sound.MoveItem();
         iTween.MoveTo(huyetap[2].gameObject, iTween.Hash("position", huyetap[3].transform.position, "time", 0.5f, "easetype", iTween.EaseType.linear));

@@ -35,8 +35,8 @@ public class Loadings : MonoBehaviour {
 		switch(caseToUse)
 		{
 		case 1:
-			// Case 1 counts up from 0, cases 2 and 3 from -1, because doLoadingCount adds one
-			// before it compares.
+			// Case 1 counts up from 0 in loadingCase; case 2 starts at -1 because doLoadingCount
+			// adds one before it compares.
 			timeSpend=0;
 			docase1();
 			break;
@@ -122,8 +122,8 @@ public class Loadings : MonoBehaviour {
 		// Called once now so the count is already 0 before the repeating ticks begin.
 		doLoadingCount();
 
-		// With loadTime 0 no timer runs; an interstitial shown here never calls Next, so leaving
-		// the scene rests on the ad's close path.
+		// With loadTime 0 no timer runs: the call above has already run Next, and this branch
+		// then shows an interstitial or runs Next again.
 		if(loadTime==0)
 		{
 			if( MyAdsManager.GetNumAdsShow()<4){

@@ -186,7 +186,7 @@ public class LucyLv6 : MonoBehaviour {
             }
         }
 
-        // bag[0] is not re-enabled here, which matches the intro in Level6Manager.
+        // bag[0] is not re-enabled here.
         bag[1].GetComponent<BoxCollider2D>().enabled = true;
         bag[2].GetComponent<BoxCollider2D>().enabled = true;
     }

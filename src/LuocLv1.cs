@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Comb the player drags over tangled hair; three seconds of total contact inside "tocroi" triggers
-/// finishes the level step.
+/// finish the level step.
 /// </summary>
 public class LuocLv1 : MonoBehaviour
 {

@@ -87,8 +87,8 @@ public class MyAdsManager : MonoBehaviour
 	{
 		if (Application.isEditor)
 			return;
-		// numAdsShow is never raised in this class, so this limit of 4 stays at its starting value
-		// here.
+		// numAdsShow is never raised in this class, so it stays 0 and this limit of 4 always
+		// passes.
 		if( numAdsShow<4)
 		{
 			if(interstitial.IsLoaded())

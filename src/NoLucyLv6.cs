@@ -19,7 +19,7 @@ public class NoLucyLv6 : MonoBehaviour {
     }
 
     /// <summary>
-    /// The item must be dragged more than 0.1 units vertically before ChangeNo runs.
+    /// ChangeNo runs only if the item moved less than 0.1 units vertically: a tap, not a scroll.
     /// </summary>
     void OnMouseUp()
     {

@@ -19,7 +19,8 @@ public class QuanAoLucyLv6 : MonoBehaviour {
     }
 
     /// <summary>
-    /// The item must be dragged more than 0.1 units vertically before ChangeQuanAo runs.
+    /// ChangeQuanAo runs only if the item moved less than 0.1 units vertically: a tap, not a
+    /// scroll.
     /// </summary>
     void OnMouseUp() {
         if (Mathf.Abs(gameObject.transform.position.y - lucy.currentPos.transform.position.y) < 0.1f) {

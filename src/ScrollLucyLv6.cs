@@ -148,8 +148,8 @@ public class ScrollLucyLv6 : MonoBehaviour
 
     void LerpToIMG(float position)
     {
-        // Moves a tenth of the frame time times ten toward the target each frame, an exponential
-        // ease, e.g. at 60 fps about 17% of the remaining gap.
+        // Moves deltaTime * 10 of the remaining gap toward the target each frame, an exponential
+        // ease, e.g. at 60 fps about 17% of it.
         float newY = Mathf.Lerp(panel.anchoredPosition.y, position, Time.deltaTime * 10f);    // đưa của ảnh final đáp ứng vào center
         Vector2 newPos = new Vector2(panel.anchoredPosition.x, newY);
         panel.anchoredPosition = newPos;

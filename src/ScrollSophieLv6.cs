@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Same snapping list as the Lucy scroll, with its own static arrayLength, amount and dragging set
-/// by SophieLv6 when a tab is chosen.
+/// Same snapping list as the Lucy scroll, with its own static arrayLength and amount set by
+/// SophieLv6 when a tab is chosen.
 /// </summary>
 public class ScrollSophieLv6 : MonoBehaviour
 {

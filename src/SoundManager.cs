@@ -39,7 +39,8 @@ public class SoundManager : MonoBehaviour {
 		audioSource.PlayOneShot(action[0]);
 	}
 	/// <summary>
-	/// FinishLevel and CheckList call this once per star or stick.
+	/// FinishLevel and CheckList call this once per star or stick, the levels once per finished
+	/// step.
 	/// </summary>
 	public void SuccessOne()
 	{
