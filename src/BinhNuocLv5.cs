@@ -20,8 +20,8 @@ public class BinhNuocLv5 : MonoBehaviour
         {
             // Z of 20 is the distance from the camera used by ScreenToWorldPoint to place the
             // bottle in the world.
-            Vector3 posOjb = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 moveMouse = Camera.main.ScreenToWorldPoint(posOjb);
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 moveMouse = Camera.main.ScreenToWorldPoint(mousePosition);
             transform.position = moveMouse;
         }
 

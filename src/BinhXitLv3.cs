@@ -14,8 +14,8 @@ public class BinhXitLv3 : MonoBehaviour {
 	}
 	private void OnMouseDrag(){
 		// Depth 20 puts the tool on the plane 20 units in front of the camera.
-		Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-		Vector3 worldPos = Camera.main.ScreenToWorldPoint(v3);
+		Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(mousePosition);
 		transform.position = worldPos;
 	}
 	

@@ -13,8 +13,8 @@ public class ChoiLv3 : MonoBehaviour {
 		audiosource = GetComponent<AudioSource>();
 	}
 	private void OnMouseDrag(){
-		Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-		Vector3 worldPos = Camera.main.ScreenToWorldPoint(v3);
+		Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(mousePosition);
 		transform.position = worldPos;
 	}
 	

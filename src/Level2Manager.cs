@@ -57,8 +57,8 @@ public class Level2Manager : MonoBehaviour {
 		}
 	}
 	public void Click() {
-		Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-		Vector3 worldPos = Camera.main.ScreenToWorldPoint(v3);
+		Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(mousePosition);
 		GameObject dustSpawn = Instantiate (clickEffect, worldPos, Quaternion.identity)as GameObject;
 		Destroy (dustSpawn, 1);
 	}

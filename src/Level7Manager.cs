@@ -135,8 +135,8 @@ public class Level7Manager : MonoBehaviour
     }
     public void Click()
     {
-        Vector3 tmp = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-        Vector3 pos = Camera.main.ScreenToWorldPoint(tmp);
+        Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+        Vector3 pos = Camera.main.ScreenToWorldPoint(mousePosition);
         GameObject eff = Instantiate(clickEffect, pos, Quaternion.identity);
         // Click effects live for one second.
         Destroy(eff, 1);

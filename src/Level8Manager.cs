@@ -107,8 +107,8 @@ public class Level8Manager: MonoBehaviour
 
     public void Click()
     {
-        Vector3 inputPos1 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
-        Vector3 inputPos = Camera.main.ScreenToWorldPoint(inputPos1);
+        Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+        Vector3 inputPos = Camera.main.ScreenToWorldPoint(mousePosition);
         // Each click spawns an effect at depth 20 in front of the main camera. It is destroyed
         // after 1 s, so repeated clicks do not pile up.
         GameObject effClick = Instantiate(clickEffect, inputPos, Quaternion.identity);
@@ -462,7 +462,7 @@ public class Level8Manager: MonoBehaviour
     {
         sound.MoveItem();
         manhloa[count].GetComponent<CircleCollider2D>().enabled = false;
-        miengghep[count].GetComponent<CircleCollider2D>().enabled = false; ;
+        miengghep[count].GetComponent<CircleCollider2D>().enabled = false;
         iTween.MoveTo(manhloa[count].gameObject, manhloaPos[count].transform.position, 0.3f);
         yield return new WaitForSeconds(0.3f);
         SpriteRenderer sp = manhloa[count].GetComponent<SpriteRenderer>(); // down layer

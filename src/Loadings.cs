@@ -207,10 +207,10 @@ public class Loadings : MonoBehaviour {
 		// "LoadLoad" is always set to 1 whichever branch follows.
 		PlayerPrefs.SetInt("LoadLoad",1);
 		int nowLever = PlayerPrefs.GetInt("nowplay");
-		int level= PlayerPrefs.GetInt("startlevel");
+		int startLevel= PlayerPrefs.GetInt("startlevel");
 		// startlevel 20 returns to the level picker; any other value opens "Level" + (nowplay +
 		// 1), e.g. nowplay 3 opens "Level4".
-		if(level!=20)
+		if(startLevel!=20)
 		{
 			// nowplay 11 or more turns on no background sound.
 			if(nowLever< 3)
@@ -226,9 +226,8 @@ public class Loadings : MonoBehaviour {
 				bgSound[2].SetActive(true);
 			}
 			
-			string c = "Level" + (nowLever+1);
-			SceneManager.LoadScene(c);
-		}else if(level==20)
+			SceneManager.LoadScene("Level" + (nowLever+1));
+		}else if(startLevel==20)
 		{
 				bgSound[0].SetActive(true);
 				SceneManager.LoadScene("SelectLevel");		

@@ -71,15 +71,15 @@ public class ScrollLv7 : MonoBehaviour {
 			{
 				float x=hop[i+amount].GetComponent<RectTransform>().anchoredPosition.x;
 				float y=hop[i+amount].GetComponent<RectTransform>().anchoredPosition.y;
-				Vector2 temV2= new Vector2(x,y+(arrayLength*imgDistance));
-				hop[i+amount].GetComponent<RectTransform>().anchoredPosition=temV2;
+				Vector2 newAnchoredPos= new Vector2(x,y+(arrayLength*imgDistance));
+				hop[i+amount].GetComponent<RectTransform>().anchoredPosition=newAnchoredPos;
 			}
 			if(distReposition[i]<-2)
 			{
 				float x=hop[i+amount].GetComponent<RectTransform>().anchoredPosition.x;
 				float y=hop[i+amount].GetComponent<RectTransform>().anchoredPosition.y;
-				Vector2 temV2= new Vector2(x,y-(arrayLength*imgDistance));
-				hop[i+amount].GetComponent<RectTransform>().anchoredPosition=temV2;
+				Vector2 newAnchoredPos= new Vector2(x,y-(arrayLength*imgDistance));
+				hop[i+amount].GetComponent<RectTransform>().anchoredPosition=newAnchoredPos;
 			}
 			
 		}
@@ -129,15 +129,15 @@ public class ScrollLv7 : MonoBehaviour {
 			{
 				float x=hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition.x;
 				float y=hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition.y;
-				Vector2 temV2= new Vector2(x,y+(arrayLength*imgDistance));
-				hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition=temV2;
+				Vector2 newAnchoredPos= new Vector2(x,y+(arrayLength*imgDistance));
+				hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition=newAnchoredPos;
 			}
 			if(distRepositionPos[i]<-2)
 			{
 				float x=hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition.x;
 				float y=hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition.y;
-				Vector2 temV2= new Vector2(x,y-(arrayLength*imgDistance));
-				hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition=temV2;
+				Vector2 newAnchoredPos= new Vector2(x,y-(arrayLength*imgDistance));
+				hopPos[i+amount].GetComponent<RectTransform>().anchoredPosition=newAnchoredPos;
 			}
 			
 		}
