@@ -1,6 +1,4 @@
-// Lets the host example and the tests read the values the stand-ins keep (Animator parameters,
-// Spine animation names, the state of the pointer).
+// Lets the host example read the components the stand-ins keep on each object and set the quit flag.
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Host")]
-[assembly: InternalsVisibleTo("Tests")]

@@ -19,10 +19,10 @@ namespace Host
 			manager.darkColor = new Color(0.5f, 0.5f, 0.5f, 1);
 			foreach (GameObject prefab in new[] { manager.effect, manager.clickEffect, manager.effectBua })
 				Player.MakeAsset(prefab);
-			foreach (GameObject shown in new[] { manager.background, manager.tayhuongdan, manager.muitenhuongdan, manager.dungcu,
+			foreach (GameObject hidden in new[] { manager.background, manager.tayhuongdan, manager.muitenhuongdan, manager.dungcu,
 				manager.effectDone, manager.popupNhayNgua[3], manager.popupNhayNgua[5], manager.popupNhayNgua[8], manager.popupBongTay[1],
 				manager.popupBongTay[3], manager.iconBongTay[6], manager.iconBongTay[7], manager.keo[2], manager.chuoiday[3] })
-				shown.SetActive(false);
+				hidden.SetActive(false);
 			foreach (GameObject popup in new[] { manager.popupNhayNgua[0], manager.popupBongTay[0], manager.popupDay[0], manager.uixepdo[0] })
 				popup.transform.localScale = Vector3.zero;
 

@@ -42,8 +42,8 @@ namespace Host
 			{
 				manager.iconLogo[i].AddComponent<ChangeLogoLv9>().count = i;
 				manager.iconTrangTri[i].AddComponent<ChangeTrangSucLv9>().count = i;
-				foreach (GameObject shown in new[] { manager.iconTrangTri[i], manager.logoPopup[i], manager.logoLucy[i], manager.trantriPopup[i], manager.trangtriLucy[i] })
-					shown.SetActive(false);
+				foreach (GameObject hidden in new[] { manager.iconTrangTri[i], manager.logoPopup[i], manager.logoLucy[i], manager.trantriPopup[i], manager.trangtriLucy[i] })
+					hidden.SetActive(false);
 			}
 			scene.Touchable(manager.ok).AddComponent<ExitTrangTriLv9>();
 

@@ -108,7 +108,7 @@ namespace UnityEngine
 
 		public bool activeSelf { get { return activeSelfValue && !destroyed; } }
 
-		/// <summary>There is no hierarchy here: an object is in the hierarchy when it is active itself.</summary>
+		/// <summary>Activity does not pass down from parents here: an object is active in the hierarchy when it is active itself and not a prefab.</summary>
 		public bool activeInHierarchy { get { return activeSelf && !asset; } }
 
 		public GameObject gameObject { get { return this; } }
